@@ -1,0 +1,70 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class KMADAN : MonoBehaviour
+{
+    int DAME=60;
+    int SPEED=400;
+    int myN=1;
+    
+    int TAGE;
+    GameSystem gs;
+    DameSystem ds;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        gs=GameObject.Find("GameSystem").GetComponent<GameSystem>();
+        ds=GameObject.Find("MainSystem").GetComponent<DameSystem>();
+        DAME=gs.rMaInfo(myN,3)*35+30;
+
+        for(int i=0;i<99;i++)
+        {
+            if(gs.rEnInfo(i,0)>0)
+            {
+                TAGE=i;
+                break;
+            }
+        }
+    }
+
+    public void setN(int a){myN=a;}
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (gs.rWAIT() == 0)
+        {
+         if(gs.rEnInfo(TAGE,0)>0)
+         {
+            float dx=gs.rEnXY(TAGE).x-this.transform.position.x;
+            float dy=gs.rEnXY(TAGE).y-this.transform.position.y;
+            Vector2 dir=new Vector2(dx,dy);
+            this.transform.Translate(dir.normalized*SPEED*Time.deltaTime);
+            if(gs.rEnXY(TAGE).x+5>=this.transform.position.x && gs.rEnXY(TAGE).x-5<=this.transform.position.x && gs.rEnXY(TAGE).y+5 >=this.transform.position.y && gs.rEnXY(TAGE).y-5<=this.transform.position.y)
+            {
+                if(gs.rEnInfo(TAGE,2)==2)
+                {
+                    if(gs.rSearch(6)==1)
+                    {
+                        DAME=DAME*20/10;
+                    }
+                    else
+                    {
+                        DAME=DAME*15/10;
+                    }
+                }
+
+                gs.setEnInfo(gs.rEnInfo(TAGE,0)-DAME,TAGE,0);
+                ds.setDame(DAME,gs.rEnXY(TAGE),0);
+                gs.playSE(8);
+                Destroy(this.gameObject); 
+            }
+         }
+         else
+         {
+            Destroy(this.gameObject); 
+         }
+        }
+    }
+}

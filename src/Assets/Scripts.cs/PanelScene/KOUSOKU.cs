@@ -1,0 +1,82 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+public class KOUSOKU : MonoBehaviour
+{
+    int DAME=24;
+    int myN=1;
+    
+    int TAGE;
+    GameSystem gs;
+    DameSystem ds;
+    int mode;
+    float waittime;
+
+    // Start is called before the first frame update
+    void Start()
+    {
+        gs=GameObject.Find("GameSystem").GetComponent<GameSystem>();
+        ds=GameObject.Find("MainSystem").GetComponent<DameSystem>();
+
+        DAME=gs.rMaInfo(myN,3)*4+30;
+
+        float minY=120;
+        for(int i=0;i<99;i++)
+        {
+            if(gs.rEnInfo(i,0)>0 && gs.rEnXY(i).y<minY)
+            {
+                minY=gs.rEnXY(i).y;
+                TAGE=i;
+            }
+        }
+
+        this.transform.position=new Vector3(gs.rEnXY(TAGE).x,gs.rEnXY(TAGE).y,0);
+    }
+
+    public void setN(int a){myN=a;}
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (gs.rWAIT() == 0)
+        {
+         if(gs.rEnInfo(TAGE,0)>0)
+         {
+            this.transform.position=new Vector3(gs.rEnXY(TAGE).x,gs.rEnXY(TAGE).y,0);
+
+           if(mode==0)
+           {
+                waittime+=Time.deltaTime;
+                if(waittime>=0.5f)
+                {
+                    waittime=0;
+                    mode=1;
+
+                    gs.setEnInfo(gs.rEnInfo(TAGE,0)-DAME,TAGE,0);
+                    gs.setEnInfo(gs.rEnInfo(TAGE,3)+gs.rMaInfo(myN,3)*8,TAGE,3);
+                    ds.setDame(DAME,gs.rEnXY(TAGE),4);
+                    gs.playSE(16);
+                }
+           }
+           else
+           {
+              waittime+=Time.deltaTime;
+              if(waittime>=0.2f)
+              {
+                waittime=0;
+                Destroy(this.gameObject); 
+              }
+           }
+         }
+         else
+         {
+            waittime+=Time.deltaTime;
+            if(waittime>=0.5f)
+            {
+                waittime=0;
+                Destroy(this.gameObject);
+            }
+         }
+        }
+    }
+}

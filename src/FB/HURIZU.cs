@@ -1,0 +1,97 @@
+using UnityEngine;
+
+public class HURIZU : MonoBehaviour
+{
+    GameSystem gs;
+    DameSystem ds;
+    int DAME=15;
+    int SPEED = 300;
+    int TAGE; //標的
+    int myN = 1;
+
+    // Use this for initialization
+    void Start()
+    {
+        gs = GameObject.Find("GameSystem").GetComponent<GameSystem>();
+        ds = GameObject.Find("MainSystem").GetComponent<DameSystem>();
+        if (gs.rSearch(25) == 0)
+        {
+            DAME = gs.rMaInfo(myN, 3) * 3 + 12; //ダメージ
+        }
+        else
+        {
+            DAME = gs.rMaInfo(myN, 3) * 5 + 17; //ダメージ
+        }
+
+        //生きてる妖怪の内一匹を標的に
+        int b = 0;
+        for (int i = 0; i < 99; i++)
+        {
+            if (gs.rEnInfo(i, 0) > 0)
+            {
+                b++;
+            }
+        }
+        b = Random.Range(1, b + 1);
+        for (int i = 0; i < 99; i++)
+        {
+            if (gs.rEnInfo(i, 0) > 0)
+            {
+                b--;
+                if (b <= 0)
+                {
+                    TAGE = i;
+                    break;
+                }
+            }
+        }
+    }
+
+    public void setN(int a)
+    {
+        myN = a;
+    }
+
+    // Update is called once per frame
+    void Update()
+    {
+        if (gs.rWAIT() == 0)
+        {
+            if (gs.rEnInfo(TAGE, 0) > 0)
+            {
+                float X = gs.rEnXY(TAGE).x - this.transform.position.x;
+                float Y = gs.rEnXY(TAGE).y - this.transform.position.y;
+                Vector2 ang = new Vector2(X, Y);
+
+                //移動
+                this.transform.Translate(ang.normalized * SPEED * Time.deltaTime);
+
+                if (gs.rEnXY(TAGE).x + 5 >= this.transform.position.x && gs.rEnXY(TAGE).x - 5 <= this.transform.position.x && gs.rEnXY(TAGE).y + 5 >= this.transform.position.y && gs.rEnXY(TAGE).y - 5 <= this.transform.position.y)
+                {
+                    if (gs.rEnInfo(TAGE, 2) == 5)
+                    {
+                        if (gs.rSearch(9) == 1)
+                        {
+                            DAME = DAME * 20 / 10; //ダメージ
+                        }
+                        else
+                        {
+                            DAME = DAME * 15 / 10; //ダメージ
+                        }
+                    }
+
+                    gs.setEnInfo(gs.rEnInfo(TAGE, 0) - DAME, TAGE, 0);
+                    gs.setEnInfo(gs.rEnInfo(TAGE, 3) + 6, TAGE, 3);
+                    ds.setDame(DAME, gs.rEnXY(TAGE), 1);
+                    gs.playSE(14);
+                    Destroy(this.gameObject);
+                }
+            }
+            else
+            {
+                Destroy(this.gameObject);
+            }
+
+        }
+    }
+}
