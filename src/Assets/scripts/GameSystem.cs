@@ -407,6 +407,15 @@ public class GameSystem : MonoBehaviour
 
 	public void save()
 	{
+		ES3.Save<int[]>("Search", Search, "ZinSaveFile.es3");
+		ES3.Save<int>("SPointMAX", SPointMAX, "ZinSaveFile.es3");
+		ES3.Save<int>("SPoint", SPoint, "ZinSaveFile.es3");
+		ES3.Save<int>("NowSCost", NowSCost, "ZinSaveFile.es3");
+		ES3.Save<int>("Gunlook", Gunlook, "ZinSaveFile.es3");
+		ES3.Save<int>("GetS", GetS, "ZinSaveFile.es3");
+		ES3.Save<float>("BGMv", BGMv, "ZinSaveFile.es3");
+		ES3.Save<float>("SEv", SEv, "ZinSaveFile.es3");
+		ES3.Save<float>("VOICEv", VOICEv, "ZinSaveFile.es3");
 	}
 
 	public int SAVEDC()
@@ -424,6 +433,15 @@ public class GameSystem : MonoBehaviour
 
 	public void Load()
 	{
+		Search = ES3.Load<int[]>("Search", "ZinSaveFile.es3");
+		SPointMAX = ES3.Load<int>("SPointMAX", "ZinSaveFile.es3");
+		SPoint = ES3.Load<int>("SPoint", "ZinSaveFile.es3");
+		NowSCost = ES3.Load<int>("NowSCost", "ZinSaveFile.es3");
+		Gunlook = ES3.Load<int>("Gunlook", "ZinSaveFile.es3");
+		GetS = ES3.Load<int>("GetS", "ZinSaveFile.es3");
+		BGMv = ES3.Load<float>("BGMv", "ZinSaveFile.es3");
+		SEv = ES3.Load<float>("SEv", "ZinSaveFile.es3");
+		VOICEv = ES3.Load<float>("VOICEv", "ZinSaveFile.es3");
 	}
 
 }
