@@ -40,6 +40,11 @@ public class TTTT : MonoBehaviour
                 gs.setWAIT(1);
             }else if (n == 2)
             {
+                mode = 10;
+                waittime = 0;
+                gs.setWAIT(1);
+                gs.setWAVE(-1);
+                gs.setGAIN(1);
             }else if (n == 3)
             {
                 mode = 20;
