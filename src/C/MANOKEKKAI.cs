@@ -44,7 +44,7 @@ public class MANOKEKKAI : MonoBehaviour
                     for(int i=0; i<99; i++){
                         if(gs.rEnInfo(i,0) > 0){
                             if(Mathf.Abs((gs.rEnXY(i)-mPos).magnitude) < NNNN){
-                                if(gs.rEnInfo(TAGE,2) == 2)
+                                if(gs.rEnInfo(i,2) == 2)
                                 {
                                     if(gs.rSearch(6) == 1){
                                         DAME = DAME*20/10;
