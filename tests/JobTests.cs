@@ -294,4 +294,174 @@ public class JobTests
             Assert.Equal("捕虜を奪還された", Play.Text("Result(Clone)/CCCC/T1"));
         }
     }
+
+    [Fact]
+    public void ClericHealsAndSlowedEnemiesWalkAtHalfSpeed()
+    {
+        using (Play p = new Play())
+        {
+            p.StartGame();
+            GameSystem gs = p.gs;
+            gs.setWAVE(9);
+            p.Until(() => gs.rEnInfo(0, 0) > 0, 1.1f);
+            Assert.Equal(2, gs.rEnInfo(0, 2));
+            gs.setEnInfo(100, 0, 0);
+            p.Until(() => gs.rEnInfo(0, 0) > 100, 3.1f);
+            Assert.Equal(115, gs.rEnInfo(0, 0));
+
+            float y = gs.rEnXY(0).y;
+            p.Do("wait 0.5");
+            Assert.Equal(y - 4.5f, gs.rEnXY(0).y, 0.2f);
+            gs.setEnInfo(6, 0, 3);
+            y = gs.rEnXY(0).y;
+            p.Do("wait 0.5");
+            Assert.Equal(y - 2.25f, gs.rEnXY(0).y, 0.2f);
+        }
+    }
+
+    [Fact]
+    public void SearchPassiveFiresOnItsTimer()
+    {
+        using (Play p = new Play(0, 3))
+        {
+            p.StartGame(false);
+            GameSystem gs = p.gs;
+            gs.setMana(0);
+            p.Do("wait 9.5");
+            Assert.Null(Play.Find("EFmana(Clone)"));
+            p.Until(() => Play.Find("EFmana(Clone)") != null, 1);
+            p.Until(() => gs.rMana() == 5, 1);
+        }
+    }
+
+    [Fact]
+    public void AutoWhipsWhileOn()
+    {
+        using (Play p = new Play())
+        {
+            p.StartGame(false);
+            GameSystem gs = p.gs;
+            GameObject au = Play.Find("Auto").transform.Find("au").gameObject;
+            p.Do("press Auto");
+            Assert.True(au.activeSelf);
+            p.Do("wait 1");
+            Assert.InRange(gs.rHHP(), 89, 92);
+            p.Do("press Auto");
+            Assert.False(au.activeSelf);
+            int hp = gs.rHHP();
+            p.Do("wait 1");
+            Assert.Equal(hp, gs.rHHP());
+        }
+    }
+
+    [Fact]
+    public void ManaRegeneratesAndTheCountersShowIt()
+    {
+        using (Play p = new Play())
+        {
+            p.StartGame();
+            GameSystem gs = p.gs;
+            p.Do("click 120 0");
+            Assert.Equal(29, gs.rMana());
+            Assert.Equal(new[] { "st[0]", "st[2]", "st[9]", "st[0]", "st[3]", "st[0]" }, Digits("M", 6));
+            p.Until(() => gs.rMana() == 30, 1.1f);
+            p.Do("wait 0.02");
+            Assert.Equal(new[] { "st2[0]", "st2[3]", "st2[0]" }, Digits("M", 3));
+            Assert.Equal(new[] { "none", "none", "none", "st[0]", "st[0]", "st[5]" }, Digits("I", 6));
+            Assert.Equal(new[] { "st[0]", "st[5]" }, Digits("K", 2));
+            Assert.Equal(new[] { "st[0]", "st[9]", "st[9]" }, Digits("H", 3));
+            Assert.Equal(new[] { "st[0]", "st[0]", "st[1]" }, Digits("Mu", 3));
+        }
+    }
+
+    static string[] Digits(string prefix, int n)
+    {
+        string[] d = new string[n];
+        for (int i = 0; i < n; i++) d[i] = Play.Sprite(prefix + (i + 1));
+        return d;
+    }
+
+    [Fact]
+    public void WonGameShowsTheResultSavesThePointsAndReturnsToTheTitle()
+    {
+        using (Play p = new Play())
+        {
+            p.StartGame(false);
+            GameSystem gs = p.gs;
+            for (int i = 1; i <= 10; i++)
+            {
+                gs.setHHP(1);
+                p.Do("click 120 0");
+                if (i == 9) Assert.NotNull(Play.Find("Complete(Clone)"));
+            }
+            Assert.Equal(1, gs.rGend());
+            p.Do("wait 0.1");
+            Assert.Equal("完全攻略達成", Play.Text("Result(Clone)/CCCC/T1"));
+            Assert.Equal("1人", Play.Text("Result(Clone)/CCCC/N2"));
+            Assert.Equal("210", Play.Text("Result(Clone)/CCCC/N4"));
+            p.Do("wait 0.5");
+            Assert.Contains("体験版はここまでです", Play.Text("Result(Clone)/CCCC/T1"));
+            p.Do("click 0 0", "wait 2");
+            Assert.Equal("SampleScene", Engine.Scene);
+            p.Do("click 0 0", "wait 2.1");
+            Assert.Equal("TTTT", Engine.Scene);
+            Assert.Equal(0, gs.rWAIT());
+
+            Example.Start(1, p.Folder);
+            Assert.Equal(210, p.gs.rSPoint());
+            Assert.Equal(210, p.gs.rSPointMAX());
+        }
+    }
+
+    [Fact]
+    public void VolumeKeysStepEachVolume()
+    {
+        using (Play p = new Play())
+        {
+            p.Do("wait 0.1", "key A", "wait 0.02");
+            GameSystem gs = p.gs;
+            Assert.Equal(0.9f, gs.rBGMv());
+            Assert.Equal(0.9f, Play.Find("GameSystem").GetComponent<SESystem>().BGM[0].volume);
+            Assert.Equal("BGM音量　90", Play.Text("ONRYO/Text"));
+            p.Do("wait 1.1");
+            Assert.Equal("", Play.Text("ONRYO/Text"));
+            p.Do("key D", "key S", "key Z");
+            Assert.Equal(new[] { 1f, 0.9f, 0.9f }, new[] { gs.rBGMv(), gs.rSEv(), gs.rVOICEv() });
+            p.Do("key W", "key X", "wait 0.02");
+            Assert.Equal(new[] { 1f, 1f, 1f }, new[] { gs.rBGMv(), gs.rSEv(), gs.rVOICEv() });
+            Assert.Equal("VOICE音量　100", Play.Text("ONRYO/Text"));
+        }
+    }
+
+    [Fact]
+    public void SaveOnSearchBackIsLoadedAtTheNextStart()
+    {
+        using (Play p = new Play(100))
+        {
+            p.Do("press TB1", "wait 1.2", "press BU0", "press GET", "key A", "press BACK", "wait 1.2");
+            Example.Start(1, p.Folder);
+            GameSystem gs = p.gs;
+            Assert.Equal(1, gs.rSearch(0));
+            Assert.Equal(90, gs.rSPoint());
+            Assert.Equal(100, gs.rSPointMAX());
+            Assert.Equal(20, gs.rNowSCost());
+            Assert.Equal(0.9f, gs.rBGMv());
+            p.Do("wait 0.1");
+            Assert.Equal(0.9f, Play.Find("GameSystem").GetComponent<SESystem>().BGM[0].volume);
+        }
+    }
+
+    [Fact]
+    public void CameraLetterboxesToSixteenByNine()
+    {
+        using (Play p = new Play())
+        {
+            p.Do("wait 0.1", "resize 1280 1024", "wait 0.02");
+            Rect r = Play.Find("Main Camera").GetComponent<Camera>().rect;
+            Assert.Equal(new[] { 0f, 0.1484375f, 1f, 0.703125f }, new[] { r.x, r.y, r.width, r.height });
+            p.Do("resize 2560 720", "wait 0.02");
+            r = Play.Find("Main Camera").GetComponent<Camera>().rect;
+            Assert.Equal(new[] { 0.25f, 0f, 0.5f, 1f }, new[] { r.x, r.y, r.width, r.height });
+        }
+    }
 }

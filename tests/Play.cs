@@ -70,7 +70,8 @@ public class Play : IDisposable
 
     public static string Sprite(string name)
     {
-        return GameObject.Find(name).GetComponent<SpriteRenderer>().sprite.name;
+        Sprite s = GameObject.Find(name).GetComponent<SpriteRenderer>().sprite;
+        return s == null ? "none" : s.name;
     }
 
     public void Dispose()

@@ -1,0 +1,191 @@
+using UnityEngine;
+using Xunit;
+
+// the rules that the jobs rest on, where a fault would hide
+public class RuleTests
+{
+    // the wave table picks the kind; HP grows by kind (large x2, huge x4) and by wave, in four steps
+    [Theory]
+    [InlineData(8, 4, 450, 1f)]
+    [InlineData(14, 1, 304, 1f)]
+    [InlineData(20, 7, 3066, 1f)]
+    [InlineData(31, 15, 9066, 1.5f)]
+    [InlineData(38, 23, 21866, 2f)]
+    [InlineData(44, 4, 5750, 1f)]
+    public void WaveTableSetsKindAndHp(int wave, int kind, int hp, float scale)
+    {
+        using (Play p = new Play())
+        {
+            p.StartGame();
+            GameSystem gs = p.gs;
+            gs.setWAVE(wave);
+            p.Until(() => gs.rEnInfo(0, 0) > 0, 1.1f);
+            Assert.Equal(kind, gs.rEnInfo(0, 2));
+            Assert.Equal(hp, gs.rEnInfo(0, 0));
+            Assert.Equal(scale, Play.Find("Enemy(Clone)").transform.localScale.x);
+        }
+    }
+
+    [Fact]
+    public void DifficultySearchesSendEnemiesSoonerAndStronger()
+    {
+        using (Play p = new Play(0, 26, 27))
+        {
+            p.StartGame();
+            GameSystem gs = p.gs;
+            p.Do("wait 0.85");
+            Assert.Equal(90, gs.rEnInfo(0, 0));
+        }
+    }
+
+    [Theory]
+    [InlineData(13, 2)]
+    [InlineData(22, 3)]
+    public void KnightsAndSiegeEnginesHitTheGoalHarder(int wave, int hits)
+    {
+        using (Play p = new Play())
+        {
+            p.StartGame();
+            GameSystem gs = p.gs;
+            gs.setWAVE(wave);
+            p.Until(() => Play.Find("KDAME(Clone)") != null, 40);
+            p.Do("wait 0.6");
+            Assert.Equal(5 - hits, gs.rKHP());
+        }
+    }
+
+    // magic bullet: 1.5x on its weak kind (clerics), 2x with search 6; search 25 raises the base
+    [Theory]
+    [InlineData(45)]
+    [InlineData(60, 6)]
+    [InlineData(67, 25)]
+    public void WeaknessAndSearchesScaleMagicDamage(int damage, params int[] searches)
+    {
+        using (Play p = new Play(0, searches))
+        {
+            p.StartGame();
+            GameSystem gs = p.gs;
+            gs.setWAVE(9);
+            p.Until(() => gs.rEnInfo(0, 0) > 0, 1.1f);
+            Offers.Fill(gs, 1, 2, 1);
+            p.Until(() => gs.rEnInfo(0, 0) < 152, 4);
+            Assert.Equal(152 - damage, gs.rEnInfo(0, 0));
+        }
+    }
+
+    [Fact]
+    public void BarrierGivesTheWeaknessBonusToTheWeakEnemyAlone()
+    {
+        using (Play p = new Play())
+        {
+            p.StartGame();
+            GameSystem gs = p.gs;
+            gs.setEnInfo(1000, 50, 0);
+            gs.setEnInfo(0, 50, 2);
+            gs.setEnXY(new Vector2(-60, 0), 50);
+            gs.setEnInfo(1000, 51, 0);
+            gs.setEnInfo(2, 51, 2);
+            gs.setEnXY(new Vector2(-60, 10), 51);
+            Object.Instantiate(Play.Find("PMagic").GetComponent<PMagic>().EF[1]);
+            p.Do("wait 1.1");
+            Assert.Equal(970, gs.rEnInfo(50, 0));
+            Assert.Equal(955, gs.rEnInfo(51, 0));
+        }
+    }
+
+    [Fact]
+    public void WitchEmptiesASlotsCharge()
+    {
+        using (Play p = new Play())
+        {
+            p.StartGame();
+            GameSystem gs = p.gs;
+            Offers.Fill(gs, 1, 2, 1);
+            gs.setMaInfo(100, 1, 2);
+            gs.setWAVE(7);
+            p.Until(() => Play.Find("UUUU(Clone)") != null, 4.2f);
+            Assert.True(gs.rMaInfo(1, 1) > 4);
+            p.Until(() => Play.Find("UUUU(Clone)") == null, 2);
+            Assert.Equal(0, gs.rMaInfo(1, 1));
+        }
+    }
+
+    [Fact]
+    public void SlowedEnemiesTakeDamageWithSearch19()
+    {
+        using (Play p = new Play(0, 19))
+        {
+            p.StartGame();
+            GameSystem gs = p.gs;
+            Offers.Fill(gs, 1, 5, 1);
+            gs.setMaInfo(100, 1, 2);
+            p.Until(() => gs.rEnInfo(0, 0) > 0, 1.1f);
+            gs.setEnInfo(2, 0, 3);
+            p.Do("wait 1.1");
+            Assert.Equal(44, gs.rEnInfo(0, 0));
+            Assert.Equal(0, gs.rEnInfo(0, 3));
+        }
+    }
+
+    // two level-2 basic magics can be fused: magic bullet x fire gives the vortex and mana max + 20
+    [Fact]
+    public void FusionOfferReplacesBothMagicsWithTheFusedOne()
+    {
+        using (Play p = new Play())
+        {
+            p.StartGame();
+            GameSystem gs = p.gs;
+            Offers.Fill(gs, 1, 2, 2);
+            Offers.Fill(gs, 2, 3, 2);
+            for (int tries = 0; tries < 40; tries++)
+            {
+                gs.setInfo(gs.rInfoMAX());
+                p.Do("wait 0.6");
+                for (int i = 0; i < 3; i++)
+                {
+                    if (Play.Text("Choice(Clone)/TEXTS/t" + i).Contains("＜合成魔法＞魔弾×炎"))
+                    {
+                        int mana = gs.rManaMAX();
+                        p.Do("press OPT" + i, "wait 0.6");
+                        Assert.Equal(mana + 20, gs.rManaMAX());
+                        int fused = 0, basic = 0;
+                        for (int n = 1; n < 14; n++)
+                        {
+                            if (gs.rMaInfo(n, 0) == 10 && gs.rMaInfo(n, 2) == 6 && gs.rMaInfo(n, 3) == 1) fused++;
+                            if (gs.rMaInfo(n, 0) >= 2 && gs.rMaInfo(n, 0) <= 3 && gs.rMaInfo(n, 3) >= 2) basic++;
+                        }
+                        Assert.Equal(1, fused);
+                        Assert.Equal(0, basic);
+                        return;
+                    }
+                }
+                p.Do("press OPT0", "wait 0.6");
+            }
+            Assert.Fail("no fusion offered");
+        }
+    }
+
+    // the result's search points: 210 for a win, nothing for a loss at stage 0, plus the wave
+    [Theory]
+    [InlineData(true, "213")]
+    [InlineData(false, "3")]
+    public void ResultPointsDependOnTheOutcome(bool won, string points)
+    {
+        using (Play p = new Play(5))
+        {
+            p.StartGame(false);
+            GameSystem gs = p.gs;
+            gs.setWAVE(3);
+            for (int i = 0; i < 10 && won; i++)
+            {
+                gs.setHHP(1);
+                p.Do("click 120 0");
+            }
+            if (!won) gs.setKHP(0);
+            p.Do("wait 0.1");
+            Assert.Equal(points, Play.Text("Result(Clone)/CCCC/N4"));
+            Assert.Equal(5 + int.Parse(points), gs.rSPoint());
+            Assert.Equal(5 + int.Parse(points), gs.rSPointMAX());
+        }
+    }
+}
