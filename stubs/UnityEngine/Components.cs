@@ -64,7 +64,7 @@ namespace UnityEngine
     public class Rigidbody2D : Component
     {
         public Vector2 force { get; private set; }
-        public void AddForce(Vector2 f) { force = force + f; }
+        public void AddForce(Vector2 f) { force = f; }
     }
 
     public class Animator : Behaviour

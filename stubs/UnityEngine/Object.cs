@@ -26,7 +26,7 @@ namespace UnityEngine
         public static T Instantiate<T>(T original) where T : Object
         {
             GameObject copy = Clone((GameObject)(Object)original, null);
-            copy.Activate();
+            if (copy.activeSelf) copy.Activate();
             return (T)(Object)copy;
         }
 
