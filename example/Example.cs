@@ -40,7 +40,7 @@ public static class Example
     {
         string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0) return true;
-        GameObject target = w.Length > 1 ? Named(w[1]) : null;
+        GameObject target = w.Length > 1 && (w[0] == "press" || w[0] == "hover" || w[0] == "show") ? Named(w[1]) : null;
         switch (w[0])
         {
             case "quit":
@@ -64,7 +64,7 @@ public static class Example
                 if (target != null) Engine.Send(target, "OnMouseEnter");
                 break;
             case "key":
-                Engine.Key(w[1] == "escape" ? KeyCode.Escape : Enum.Parse<KeyCode>(w[1]));
+                Engine.Key(Enum.Parse<KeyCode>(w[1], true));
                 break;
             case "resize":
                 Screen.width = (int)Num(w[1]);

@@ -188,4 +188,113 @@ public class RuleTests
             Assert.Equal(5 + int.Parse(points), gs.rSPointMAX());
         }
     }
+
+    // the gallery's stage stays between 1 and 10; the captives above Gunlook stay locked
+    [Fact]
+    public void GalleryStageIsBoundedAndLockedCaptivesStayShut()
+    {
+        using (Play p = new Play())
+        {
+            p.WriteSave(0, 0);
+            System.IO.File.WriteAllText(p.SaveFile, System.IO.File.ReadAllText(p.SaveFile).Replace("\"Gunlook\":0", "\"Gunlook\":2"));
+            Example.Start(1, p.Folder);
+            p.Do("press TB2", "wait 1.2", "press GBo3");
+            Animator anime = Play.Find("HO").GetComponent<Animator>();
+            Assert.Equal("HORYO2", anime.lastTrigger);
+            p.Do("press GBo4");
+            Assert.Equal("HORYO2", anime.lastTrigger);
+            for (int i = 0; i < 8; i++) p.Do("press GB0");
+            Assert.Equal("9", Play.Text("HOHOT"));
+            Assert.Equal(3, anime.speed);
+            p.Do("press GB0", "press GB0", "press GB0");
+            Assert.Equal("10", Play.Text("HOHOT"));
+            Assert.Equal(1, anime.speed);
+            for (int i = 0; i < 12; i++) p.Do("press GB1");
+            Assert.Equal("1", Play.Text("HOHOT"));
+        }
+    }
+
+    // the magic impact: Lv * 30 + 10 within 30, x3 for 6 mana with search 12, 6 wider with search 2
+    [Theory]
+    [InlineData(0, 960, 3)]
+    [InlineData(0, 880, 6, 12)]
+    [InlineData(33, 960, 3, 2)]
+    public void MagicImpactFollowsTheSearches(int distance, int hp, int cost, params int[] searches)
+    {
+        using (Play p = new Play(0, searches))
+        {
+            p.StartGame(false);
+            GameSystem gs = p.gs;
+            gs.setEnInfo(1000, 50, 0);
+            gs.setEnXY(new Vector2(-70, distance), 50);
+            p.Do("click -70 0", "wait 0.2");
+            Assert.Equal(30 - cost, gs.rMana());
+            Assert.Equal(hp, gs.rEnInfo(50, 0));
+        }
+    }
+
+    // the search passives come on their own timers
+    [Theory]
+    [InlineData(15, "METEO(Clone)", 5)]
+    [InlineData(16, "MANOKEKKAI(Clone)", 20)]
+    [InlineData(17, "KAENDAN(Clone)", 15)]
+    [InlineData(18, "INAMITI(Clone)", 30)]
+    public void SearchPassivesComeOnTheirTimers(int search, string passive, float seconds)
+    {
+        using (Play p = new Play(0, search))
+        {
+            p.StartGame();
+            p.Do("wait " + (seconds - 0.3f));
+            Assert.Null(Play.Find(passive));
+            p.Until(() => Play.Find(passive) != null, 0.4f);
+        }
+    }
+
+    // every level-up offer does what its text says
+    [Fact]
+    public void LevelUpOffersDoWhatTheirTextsSay()
+    {
+        string[] names = { "＜魔弾＞", "＜炎＞", "＜雷＞", "＜氷＞" };
+        using (Play p = new Play())
+        {
+            p.StartGame();
+            GameSystem gs = p.gs;
+            for (int round = 0; round < 30; round++)
+            {
+                gs.setInfo(gs.rInfoMAX());
+                p.Do("wait 0.6");
+                string offer = Play.Text("Choice(Clone)/TEXTS/t" + round % 3);
+                int[] before = Stats(gs);
+                int free = 1;
+                while (free < 14 && gs.rMaInfo(free, 0) != 0) free++;
+                p.Do("press OPT" + round % 3, "wait 0.6");
+                int[] after = Stats(gs);
+                int kind = System.Array.FindIndex(names, n => offer.StartsWith(n + "<color=#00A184>New"));
+                if (kind >= 0) Assert.Equal(kind + 2, gs.rMaInfo(free, 0));
+                else if (offer.StartsWith("＜魔の衝撃＞")) Assert.Equal(before[4] + 1, after[4]);
+                else if (offer.Contains("LvUP</color>"))
+                {
+                    int slot = int.Parse(offer.Substring(offer.LastIndexOf("スロット") + 4)) - 1;
+                    Assert.Equal(before[4 + slot] + 1, after[4 + slot]);
+                }
+                else if (offer.StartsWith("＜マナ回復速度UP＞")) Assert.True(after[0] < before[0]);
+                else if (offer.StartsWith("＜マナMAXUP＞")) Assert.Equal(before[1] + 20, after[1]);
+                else if (offer.StartsWith("＜ムチLvUP＞")) Assert.Equal(before[2] + 1, after[2]);
+                else if (offer.StartsWith("＜防衛HP増加＞")) Assert.Equal(before[3] + 5, after[3]);
+            }
+        }
+    }
+
+    // ManaK (in thousandths), ManaMAX, MutiLv, KHP, then each slot's Lv
+    static int[] Stats(GameSystem gs)
+    {
+        int[] s = new int[18];
+        s[0] = (int)(gs.rManaK() * 1000);
+        s[1] = gs.rManaMAX();
+        s[2] = gs.rMutiLv();
+        s[3] = gs.rKHP();
+        s[4] = gs.rMaInfo(0, 3);
+        for (int n = 1; n < 14; n++) s[4 + n] = gs.rMaInfo(n, 3);
+        return s;
+    }
 }
