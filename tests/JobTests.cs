@@ -102,7 +102,7 @@ public class JobTests
     {
         using (Play p = new Play())
         {
-            p.WriteSave(0, 2);
+            p.WriteSave(0, 2, 0);
             Example.Start(1, p.Folder);
             p.Do("press TB3", "wait 1.2", "press Z2", "hover Z2");
             Assert.StartsWith("クレリック", Play.Text("ZUI/TT/Text"));

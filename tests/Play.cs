@@ -14,15 +14,15 @@ public class Play : IDisposable
 
     public Play(int spoint = 0, params int[] searches)
     {
-        if (spoint > 0 || searches.Length > 0) WriteSave(spoint, 0, searches);
+        if (spoint > 0 || searches.Length > 0) WriteSave(spoint, 0, 0, searches);
         Example.Start(1, Folder);
     }
 
-    public void WriteSave(int spoint, int getS, params int[] searches)
+    public void WriteSave(int spoint, int getS, int gunlook, params int[] searches)
     {
         int[] s = new int[30];
         foreach (int n in searches) s[n] = 1;
-        File.WriteAllText(SaveFile, JsonSerializer.Serialize(new { Search = s, SPointMAX = spoint, SPoint = spoint, NowSCost = 10, Gunlook = 0, GetS = getS, BGMv = 1f, SEv = 1f, VOICEv = 1f }));
+        File.WriteAllText(SaveFile, JsonSerializer.Serialize(new { Search = s, SPointMAX = spoint, SPoint = spoint, NowSCost = 10, Gunlook = gunlook, GetS = getS, BGMv = 1f, SEv = 1f, VOICEv = 1f }));
     }
 
     public string SaveFile { get { return Path.Combine(Folder, "ZinSaveFile.es3"); } }

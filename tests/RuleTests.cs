@@ -195,8 +195,7 @@ public class RuleTests
     {
         using (Play p = new Play())
         {
-            p.WriteSave(0, 0);
-            System.IO.File.WriteAllText(p.SaveFile, System.IO.File.ReadAllText(p.SaveFile).Replace("\"Gunlook\":0", "\"Gunlook\":2"));
+            p.WriteSave(0, 0, 2);
             Example.Start(1, p.Folder);
             p.Do("press TB2", "wait 1.2", "press GBo3");
             Animator anime = Play.Find("HO").GetComponent<Animator>();
