@@ -34,15 +34,15 @@ namespace UnityEngine
         {
             GameObject go = new GameObject(parent == null ? src.name + "(Clone)" : src.name);
             go.activeSelf = src.activeSelf;
+            if (parent != null) go.transform.SetParent(parent);
             go.transform.localPosition = src.transform.localPosition;
             go.transform.localScale = src.transform.localScale;
             go.transform.angle = src.transform.angle;
-            if (parent != null) go.transform.SetParent(parent);
             foreach (Component c in src.components)
             {
                 if (c is Transform) continue;
                 Component n = go.Add(c.GetType());
-                for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Component); t = t.BaseType)
+                for (Type t = c.GetType(); t != typeof(MonoBehaviour) && t != typeof(Behaviour) && t != typeof(Component); t = t.BaseType)
                 {
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                     {
@@ -175,7 +175,7 @@ namespace UnityEngine
         public Vector3 localPosition { get; set; }
         public Vector3 localScale { get; set; } = new Vector3(1, 1, 1);
 
-        public Transform parent { get { return myParent; } set { SetParent(value); } }
+        public Transform parent { get { return myParent; } }
         public Transform root { get { return myParent == null ? this : myParent.root; } }
         public int childCount { get { return children.Count; } }
 
