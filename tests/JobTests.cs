@@ -208,7 +208,7 @@ public class JobTests
             p.Do("click " + at.x + " " + at.y, "wait 0.2");
             Assert.Equal(24, gs.rMana());
             Assert.Equal(10, gs.rEnInfo(0, 0));
-            Assert.Equal(1, Engine.Roots().FindAll(go => go.name == "Damage(Clone)" && go.transform.Find("d3").GetComponent<SpriteRenderer>().sprite?.name == "Sp[44]").Count);
+            Assert.Single(Engine.Roots().FindAll(go => go.name == "Damage(Clone)" && go.transform.Find("d3").GetComponent<SpriteRenderer>().sprite?.name == "Sp[44]"));
 
             gs.setMana(2);
             p.Do("wait 0.5", "click " + at.x + " " + at.y);
