@@ -266,10 +266,7 @@ public static class Example
             b.AddComponent<GBU>();
         }
         foreach (string n in new[] { "GB0", "GB1", "BACK" }) Frame(n, gui).AddComponent<GBUud>();
-        GameObject pop = Engine.Prefab("Pop");
-        pop.AddComponent<CanvasGroup>();
-        pop.AddComponent<Rigidbody2D>();
-        pop.AddComponent<SABEF0>();
+        GameObject pop = PopPrefab();
         GameObject speech = Engine.Prefab("Speech");
         speech.AddComponent<CanvasGroup>();
         speech.AddComponent<SABASE>();
@@ -297,20 +294,23 @@ public static class Example
         return go;
     }
 
-    static GameObject SpritePrefab<T>(string name) where T : MonoBehaviour
+    // a prefab whose script needs another component on its object first (SpriteRenderer, Animator)
+    static GameObject Prefab<TPart, T>(string name) where TPart : Component where T : MonoBehaviour
     {
         GameObject go = Engine.Prefab(name);
-        go.AddComponent<SpriteRenderer>();
+        go.AddComponent<TPart>();
         go.AddComponent<T>();
         return go;
     }
 
-    static GameObject AnimatedPrefab<T>(string name) where T : MonoBehaviour
+    // the captive's reaction pop, in the gallery and in the game
+    static GameObject PopPrefab()
     {
-        GameObject go = Engine.Prefab(name);
-        go.AddComponent<Animator>();
-        go.AddComponent<T>();
-        return go;
+        GameObject pop = Engine.Prefab("Pop");
+        pop.AddComponent<CanvasGroup>();
+        pop.AddComponent<Rigidbody2D>();
+        pop.AddComponent<SABEF0>();
+        return pop;
     }
 
     static void Game()
@@ -339,22 +339,19 @@ public static class Example
         GameObject result = Prefab<GEND>("Result");
         GameObject cccc = Obj("CCCC", result);
         foreach (string n in new[] { "T1", "N2", "N3", "N4" }) TextObj(n, cccc);
-        GameObject nameIn = SpritePrefab<NAMEo>("NameIn");
+        GameObject nameIn = Prefab<SpriteRenderer, NAMEo>("NameIn");
         nameIn.GetComponent<NAMEo>().st = Sprites("st", 1);
-        GameObject nameOut = SpritePrefab<NAMEu>("NameOut");
+        GameObject nameOut = Prefab<SpriteRenderer, NAMEu>("NameOut");
         nameOut.GetComponent<NAMEu>().st = Sprites("st", 1);
-        GameObject pop = Engine.Prefab("Pop");
-        pop.AddComponent<CanvasGroup>();
-        pop.AddComponent<Rigidbody2D>();
-        pop.AddComponent<SABEF0>();
-        GameObject speech = SpritePrefab<SA>("GameSpeech");
+        GameObject pop = PopPrefab();
+        GameObject speech = Prefab<SpriteRenderer, SA>("GameSpeech");
 
         GameObject infoObj = Obj("Info");
         Info info = infoObj.AddComponent<Info>();
         info.EF = Prefab<EFinfo>("InfoOrb");
         info.EFm = Prefab<EFmuti>("WhipHit");
         info.GE = Sprites("GE", 11);
-        info.NA = new[] { SpritePrefab<KANZEN>("Complete"), nameIn, nameOut };
+        info.NA = new[] { Prefab<SpriteRenderer, KANZEN>("Complete"), nameIn, nameOut };
         info.BB = result;
         GameObject horyoObj = Obj("HORYO", infoObj, 123);
         horyoObj.AddComponent<Animator>();
@@ -364,7 +361,7 @@ public static class Example
         Sprite("GEZIa", infoObj);
         Sprite("GEZIb", infoObj);
 
-        GameObject sparkle = SpritePrefab<EFhoshi>("Sparkle");
+        GameObject sparkle = Prefab<SpriteRenderer, EFhoshi>("Sparkle");
         GameObject choice = Engine.Prefab("Choice");
         choice.AddComponent<APD>().st = Sprites("st", 21);
         GameObject texts = Obj("TEXTS", choice);
@@ -389,9 +386,9 @@ public static class Example
         uiScript.EF = new[]
         {
             Prefab<MADAN>("MADAN"), Prefab<Fire>("Fire"), Prefab<SANDA>("SANDA"), Prefab<HURIZU>("HURIZU"),
-            Prefab<KMADAN>("KMADAN"), AnimatedPrefab<HOHASIRA>("HOHASIRA"), Prefab<SANDAB>("SANDAB"),
-            AnimatedPrefab<BURIZA>("BURIZA"), Prefab<MAUZU>("MAUZU"), Prefab<KUROKAMI>("KUROKAMI"),
-            Prefab<KOUSOKU>("KOUSOKU"), Prefab<SINOYA>("SINOYA"), SpritePrefab<HELL>("HELL"), Prefab<GUNGUNI>("GUNGUNI")
+            Prefab<KMADAN>("KMADAN"), Prefab<Animator, HOHASIRA>("HOHASIRA"), Prefab<SANDAB>("SANDAB"),
+            Prefab<Animator, BURIZA>("BURIZA"), Prefab<MAUZU>("MAUZU"), Prefab<KUROKAMI>("KUROKAMI"),
+            Prefab<KOUSOKU>("KOUSOKU"), Prefab<SINOYA>("SINOYA"), Prefab<SpriteRenderer, HELL>("HELL"), Prefab<GUNGUNI>("GUNGUNI")
         };
 
         GameObject num = Obj("NumSystem");
@@ -407,8 +404,8 @@ public static class Example
         Obj("Magic").AddComponent<Magic>().EF = Prefab<MANO>("MANO");
         Obj("PMagic").AddComponent<PMagic>().EF = new[]
         {
-            AnimatedPrefab<METEO>("METEO"), Prefab<MANOKEKKAI>("MANOKEKKAI"), Prefab<KAENDAN>("KAENDAN"),
-            SpritePrefab<INAMITI>("INAMITI"), Prefab<EFmana>("EFmana")
+            Prefab<Animator, METEO>("METEO"), Prefab<MANOKEKKAI>("MANOKEKKAI"), Prefab<KAENDAN>("KAENDAN"),
+            Prefab<SpriteRenderer, INAMITI>("INAMITI"), Prefab<EFmana>("EFmana")
         };
         GameObject auto = Obj("Auto");
         auto.AddComponent<Auto>();

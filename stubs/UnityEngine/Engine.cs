@@ -115,7 +115,7 @@ namespace UnityEngine
             messages.Clear();
             foreach (Behaviour b in Live())
             {
-                if (b.started && !b.gameObject.destroyed && b.gameObject.activeInHierarchy) Call(b, "Update");
+                if (b.started && b.gameObject.activeInHierarchy) Call(b, "Update");
             }
             mouseDown = false;
             key = null;
