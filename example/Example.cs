@@ -1,5 +1,5 @@
 // The engine's part, which the Unity editor and player would do: builds the boot objects, the scenes
-// "TTTT" and "SampleScene" and their prefabs in code (as shared/SCENES.md lists them), runs the frames
+// "TTTT" and "SampleScene" and their prefabs in code (what the editor's scene and prefab files hold), runs the frames
 // at 1/60 s and turns commands on standard input into the mouse and the keys. Art is a placeholder.
 using System;
 using System.Collections.Generic;
@@ -40,7 +40,8 @@ public static class Example
     {
         string[] w = line.Trim().Split(' ', StringSplitOptions.RemoveEmptyEntries);
         if (w.Length == 0) return true;
-        GameObject target = w.Length > 1 && (w[0] == "press" || w[0] == "hover" || w[0] == "show") ? Named(w[1]) : null;
+        string name = line.Trim().Substring(w[0].Length).Trim();
+        GameObject target = w.Length > 1 && (w[0] == "press" || w[0] == "hover" || w[0] == "show") ? Named(name) : null;
         switch (w[0])
         {
             case "quit":
@@ -53,12 +54,12 @@ public static class Example
                 Engine.Click(new Vector3(Num(w[1]), Num(w[2]), 0));
                 break;
             case "press":
-                if (target == null) return Missing(w[1]);
+                if (target == null) return Missing(name);
                 Engine.Click(target.transform.position);
                 Engine.Send(target, "OnMouseDown");
                 break;
             case "hover":
-                if (w.Length > 1 && target == null) return Missing(w[1]);
+                if (w.Length > 1 && target == null) return Missing(name);
                 if (hovered != null) Engine.Send(hovered, "OnMouseExit");
                 hovered = target;
                 if (target != null) Engine.Send(target, "OnMouseEnter");
@@ -71,7 +72,7 @@ public static class Example
                 Screen.height = (int)Num(w[2]);
                 break;
             case "show":
-                if (w.Length > 1 && target == null) return Missing(w[1]);
+                if (w.Length > 1 && target == null) return Missing(name);
                 foreach (GameObject root in w.Length > 1 ? new List<GameObject> { target } : Engine.Roots()) Show(root.transform, "");
                 return true;
             default:
@@ -262,10 +263,16 @@ public static class Example
         for (int i = 1; i <= 6; i++)
         {
             GameObject b = Frame("GBo" + i, gui);
+            b.transform.localPosition = new Vector3(-150, 0, 0);
             b.AddComponent<SpriteRenderer>();
             b.AddComponent<GBU>();
         }
-        foreach (string n in new[] { "GB0", "GB1", "BACK" }) Frame(n, gui).AddComponent<GBUud>();
+        foreach (string n in new[] { "GB0", "GB1", "BACK" })
+        {
+            GameObject b = Frame(n, gui);
+            b.transform.localPosition = new Vector3(150, 0, 0);
+            b.AddComponent<GBUud>();
+        }
         GameObject pop = PopPrefab();
         GameObject speech = Engine.Prefab("Speech");
         speech.AddComponent<CanvasGroup>();
@@ -283,7 +290,7 @@ public static class Example
         GameObject tt = Obj("TT", zui);
         TextObj("Text", tt);
         for (int i = 0; i < 8; i++) Sprite("Z" + i, zui).AddComponent<Z>();
-        for (int i = 0; i < 5; i++) Sprite("SUGOI" + i + "0", zui).AddComponent<SUGOI>();
+        for (int i = 0; i < 5; i++) Sprite("SUGOI" + i, Obj("SUGOI" + i + "0", zui)).AddComponent<SUGOI>();
         Frame("ZBU", zui).AddComponent<ZBU>();
     }
 
@@ -407,7 +414,7 @@ public static class Example
             Prefab<Animator, METEO>("METEO"), Prefab<MANOKEKKAI>("MANOKEKKAI"), Prefab<KAENDAN>("KAENDAN"),
             Prefab<SpriteRenderer, INAMITI>("INAMITI"), Prefab<EFmana>("EFmana")
         };
-        GameObject auto = Obj("Auto");
+        GameObject auto = Obj("Auto", null, -179, -132);
         auto.AddComponent<Auto>();
         Obj("WAKU", auto);
         Obj("au", auto);

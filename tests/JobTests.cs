@@ -2,7 +2,7 @@ using System.IO;
 using UnityEngine;
 using Xunit;
 
-// one test for each job of shared/JOBS.md, driven as the example drives the scenes
+// one test for each job the game offers, driven as the example drives the scenes
 public class JobTests
 {
     [Fact]
@@ -342,8 +342,10 @@ public class JobTests
             p.StartGame(false);
             GameSystem gs = p.gs;
             GameObject au = Play.Find("Auto").transform.Find("au").gameObject;
+            int mana = gs.rMana();
             p.Do("press Auto");
             Assert.True(au.activeSelf);
+            Assert.Equal(mana, gs.rMana());
             p.Do("wait 1");
             Assert.InRange(gs.rHHP(), 89, 92);
             p.Do("press Auto");
