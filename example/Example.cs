@@ -158,9 +158,9 @@ public static class Example
         return go;
     }
 
-    static GameObject Frame(string name, GameObject parent, string frame = "WAKU")
+    static GameObject Frame(string name, GameObject parent, float x = 0, float y = 0, string frame = "WAKU")
     {
-        GameObject go = Obj(name, parent);
+        GameObject go = Obj(name, parent, x, y);
         Obj(frame, go);
         return go;
     }
@@ -262,17 +262,11 @@ public static class Example
         GameObject gui = Obj("GUI", null, 500);
         for (int i = 1; i <= 6; i++)
         {
-            GameObject b = Frame("GBo" + i, gui);
-            b.transform.localPosition = new Vector3(-150, 0, 0);
+            GameObject b = Frame("GBo" + i, gui, -150);
             b.AddComponent<SpriteRenderer>();
             b.AddComponent<GBU>();
         }
-        foreach (string n in new[] { "GB0", "GB1", "BACK" })
-        {
-            GameObject b = Frame(n, gui);
-            b.transform.localPosition = new Vector3(150, 0, 0);
-            b.AddComponent<GBUud>();
-        }
+        foreach (string n in new[] { "GB0", "GB1", "BACK" }) Frame(n, gui, 150).AddComponent<GBUud>();
         GameObject pop = PopPrefab();
         GameObject speech = Engine.Prefab("Speech");
         speech.AddComponent<CanvasGroup>();
@@ -382,8 +376,7 @@ public static class Example
         GameObject ui = Obj("UI");
         for (int n = 0; n < 14; n++)
         {
-            GameObject mb = Frame("MB" + n, ui, "waku");
-            mb.transform.localPosition = new Vector3(n > 6 ? -195.5f + 33 : -195.5f, n <= 6 ? 99 - 33 * n : 99 - 33 * (n - 7), 0);
+            GameObject mb = Frame("MB" + n, ui, n > 6 ? -195.5f + 33 : -195.5f, n <= 6 ? 99 - 33 * n : 99 - 33 * (n - 7), "waku");
             mb.AddComponent<SpriteRenderer>();
             mb.AddComponent<MBS>().ME = memo;
         }
