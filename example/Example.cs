@@ -47,10 +47,12 @@ public static class Example
             case "quit":
                 return false;
             case "wait":
+                if (!Nums(w, 1)) return Unknown(line);
                 int frames = (int)Math.Round(Num(w[1]) * 60);
                 for (int i = 0; i < frames && !Engine.QuitRequested; i++) Engine.Frame(Step);
                 return !Engine.QuitRequested;
             case "click":
+                if (!Nums(w, 2)) return Unknown(line);
                 Engine.Click(new Vector3(Num(w[1]), Num(w[2]), 0));
                 break;
             case "press":
@@ -65,9 +67,11 @@ public static class Example
                 if (target != null) Engine.Send(target, "OnMouseEnter");
                 break;
             case "key":
-                Engine.Key(Enum.Parse<KeyCode>(w[1], true));
+                if (w.Length < 2 || !Enum.TryParse(w[1], true, out KeyCode key)) return Unknown(line);
+                Engine.Key(key);
                 break;
             case "resize":
+                if (!Nums(w, 2)) return Unknown(line);
                 Screen.width = (int)Num(w[1]);
                 Screen.height = (int)Num(w[2]);
                 break;
@@ -76,11 +80,26 @@ public static class Example
                 foreach (GameObject root in w.Length > 1 ? new List<GameObject> { target } : Engine.Roots()) Show(root.transform, "");
                 return true;
             default:
-                Console.Error.WriteLine("unknown command: " + line);
-                return true;
+                return Unknown(line);
         }
         Engine.Frame(Step);
         return !Engine.QuitRequested;
+    }
+
+    // a command with a number or key name missing or wrong is not run
+    static bool Unknown(string line)
+    {
+        Console.Error.WriteLine("unknown command: " + line);
+        return true;
+    }
+
+    static bool Nums(string[] w, int count)
+    {
+        for (int i = 1; i <= count; i++)
+        {
+            if (i >= w.Length || !float.TryParse(w[i], NumberStyles.Float, CultureInfo.InvariantCulture, out float n)) return false;
+        }
+        return true;
     }
 
     static bool Missing(string name)

@@ -34,7 +34,13 @@ public class DameN : MonoBehaviour
         on = 1;
 
         Color C1 = d1.color;
+        C1.a = 0;
+        d1.color = C1;
+        d2.color = C1;
+        d3.color = C1;
+        d4.color = C1;
         C1.a = 1;
+        waittime = 0f;
 
         if (D > 9999)
         {

@@ -47,7 +47,7 @@ public class NumSystem : MonoBehaviour
     // Update is called once per frame
     void Update()
     {
-        if (memoMA != gs.rMana())
+        if (memoMA != gs.rMana() || memoMAmax != gs.rManaMAX())
         {
             memoMA = gs.rMana();
             int MSM = memoMA;

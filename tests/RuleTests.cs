@@ -73,23 +73,31 @@ public class RuleTests
         }
     }
 
-    [Fact]
-    public void BarrierGivesTheWeaknessBonusToTheWeakEnemyAlone()
+    // area magics: the weak kind first takes the bonus, the farmer after it the plain damage (slot 1 at Lv 0)
+    [Theory]
+    [InlineData("UI", 5, 3, 24, 16)]
+    [InlineData("UI", 7, 5, 24, 16)]
+    [InlineData("UI", 8, 2, 55, 44)]
+    [InlineData("UI", 12, 3, 77, 62)]
+    [InlineData("PMagic", 1, 2, 45, 30)]
+    [InlineData("PMagic", 3, 4, 10, 5)]
+    public void AreaMagicsGiveTheWeaknessBonusToTheWeakEnemyAlone(string holder, int ef, int weak, int weakDamage, int damage)
     {
         using (Play p = new Play())
         {
             p.StartGame();
             GameSystem gs = p.gs;
             gs.setEnInfo(1000, 50, 0);
-            gs.setEnInfo(0, 50, 2);
-            gs.setEnXY(new Vector2(-60, 0), 50);
+            gs.setEnInfo(weak, 50, 2);
+            gs.setEnXY(new Vector2(-60, -57), 50);
             gs.setEnInfo(1000, 51, 0);
-            gs.setEnInfo(2, 51, 2);
-            gs.setEnXY(new Vector2(-60, 10), 51);
-            Object.Instantiate(Play.Find("PMagic").GetComponent<PMagic>().EF[1]);
-            p.Do("wait 1.1");
-            Assert.Equal(970, gs.rEnInfo(50, 0));
-            Assert.Equal(955, gs.rEnInfo(51, 0));
+            gs.setEnInfo(0, 51, 2);
+            gs.setEnXY(new Vector2(-50, -57), 51);
+            GameObject h = Play.Find(holder);
+            Object.Instantiate(holder == "UI" ? h.GetComponent<UI>().EF[ef] : h.GetComponent<PMagic>().EF[ef]);
+            p.Do("wait 2.5");
+            Assert.Equal(1000 - weakDamage, gs.rEnInfo(50, 0));
+            Assert.Equal(1000 - damage, gs.rEnInfo(51, 0));
         }
     }
 
@@ -189,7 +197,7 @@ public class RuleTests
         }
     }
 
-    // the gallery's stage stays between 1 and 10; the captives above Gunlook stay locked
+    // the gallery's stage stays between 1 and 10, its speed back at 1 below stage 7 and for a new captive; the captives above Gunlook stay locked
     [Fact]
     public void GalleryStageIsBoundedAndLockedCaptivesStayShut()
     {
@@ -210,6 +218,11 @@ public class RuleTests
             Assert.Equal(1, anime.speed);
             for (int i = 0; i < 12; i++) p.Do("press GB1");
             Assert.Equal("1", Play.Text("HOHOT"));
+            Assert.Equal(1, anime.speed);
+            for (int i = 0; i < 7; i++) p.Do("press GB0");
+            Assert.Equal(2, anime.speed);
+            p.Do("press GBo3");
+            Assert.Equal(1, anime.speed);
         }
     }
 

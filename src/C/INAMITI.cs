@@ -39,16 +39,17 @@ public class INAMITI : MonoBehaviour
                         if(gs.rEnInfo(i,0) > 0){
                             if(gs.rEnXY(i).y >= transform.position.y-5 && gs.rEnXY(i).y <= transform.position.y+5)
                             {
+                                int dame = DAME;
                                 if(gs.rEnInfo(i,2) == 4)
                                 {
                                     if(gs.rSearch(8) == 1){
-                                        DAME = DAME*30/10;
+                                        dame = DAME*30/10;
                                     }else{
-                                        DAME = DAME*20/10;
+                                        dame = DAME*20/10;
                                     }
                                 }
-                                gs.setEnInfo(gs.rEnInfo(i,0) - DAME,i,0);
-                                ds.setDame(DAME,gs.rEnXY(i),3);
+                                gs.setEnInfo(gs.rEnInfo(i,0) - dame,i,0);
+                                ds.setDame(dame,gs.rEnXY(i),3);
                             }
                         }
                     }

@@ -44,16 +44,17 @@ public class MANOKEKKAI : MonoBehaviour
                     for(int i=0; i<99; i++){
                         if(gs.rEnInfo(i,0) > 0){
                             if(Mathf.Abs((gs.rEnXY(i)-mPos).magnitude) < NNNN){
+                                int dame = DAME;
                                 if(gs.rEnInfo(i,2) == 2)
                                 {
                                     if(gs.rSearch(6) == 1){
-                                        DAME = DAME*20/10;
+                                        dame = DAME*20/10;
                                     }else{
-                                        DAME = DAME*15/10;
+                                        dame = DAME*15/10;
                                     }
                                 }
-                                gs.setEnInfo(gs.rEnInfo(i,0) - DAME,i,0);
-                                ds.setDame(DAME,gs.rEnXY(i),0);
+                                gs.setEnInfo(gs.rEnInfo(i,0) - dame,i,0);
+                                ds.setDame(dame,gs.rEnXY(i),0);
                             }
                         }
                     }

@@ -26,7 +26,7 @@ public class SESystem : MonoBehaviour
         if(FEnd == 1)
         {
             waittimeF += Time.unscaledDeltaTime;
-            float Ans = gs.rBGMv() - ((waittimeF / gs.rBGMv()) * 1f);
+            float Ans = gs.rBGMv() - ((waittimeF * gs.rBGMv()) * 1f);
             if(Ans < 0f)
             {
                 Ans = 0f;
@@ -63,6 +63,12 @@ public class SESystem : MonoBehaviour
     }
     public void playBGM(int a)
     {
+        if(FEnd == 1)
+        {
+            waittimeF = 0f;
+            BGM[NowBGM].Stop();
+            FEnd = 0;
+        }
         BGM[a].Play();
         BGM[a].volume = gs.rBGMv();
         NowBGM = a;

@@ -49,6 +49,7 @@ public class HO : MonoBehaviour
         }
         NowH = a;
         Hmemo = 0;
+        anime.speed = 1f;
         te.text = (Hmemo + 1) + "";
     }
     public void next()
@@ -107,6 +108,7 @@ public class HO : MonoBehaviour
         }else
         {
             anime.SetTrigger("BA");
+            anime.speed = 1f;
             SERIHUmemo = 0;
         }
         te.text = (Hmemo + 1) + "";

@@ -32,6 +32,10 @@ public class SUI : MonoBehaviour
             {
                 transform.Find("GET").gameObject.SetActive(true);
             }
+            else
+            {
+                transform.Find("GET").gameObject.SetActive(false);
+            }
         }
         else
         {

@@ -90,21 +90,22 @@ public class BURIZA : MonoBehaviour
                     {
                         if(Mathf.Abs((gs.rEnXY(i)-enemyPos).magnitude)<Hani)
                         {
+                            int dame=DAME;
                             if(gs.rEnInfo(i,2)==5)
                             {
                                 if(gs.rSearch(9)==1)
                                 {
-                                    DAME=DAME*20/10;
+                                    dame=DAME*20/10;
                                 }
                                 else
                                 {
-                                    DAME=DAME*15/10;
+                                    dame=DAME*15/10;
                                 }
                             }
 
-                            gs.setEnInfo(gs.rEnInfo(i,0)-DAME,i,0);
+                            gs.setEnInfo(gs.rEnInfo(i,0)-dame,i,0);
                             gs.setEnInfo(gs.rEnInfo(i,3)+gs.rMaInfo(myN,3)*6,i,3);
-                            ds.setDame(DAME,gs.rEnXY(i),1);
+                            ds.setDame(dame,gs.rEnXY(i),1);
                         }
                     }
                 }

@@ -44,20 +44,21 @@ public class HELL : MonoBehaviour
                 {
                     if(gs.rEnInfo(i,0)>0)
                     {
+                        int dame=DAME;
                         if(gs.rEnInfo(i,2)==3)
                         {
                             if(gs.rSearch(7)==1)
                             {
-                                DAME=DAME*20/10;
+                                dame=DAME*20/10;
                             }
                             else
                             {
-                                DAME=DAME*15/10;
+                                dame=DAME*15/10;
                             }
                         }
 
-                        gs.setEnInfo(gs.rEnInfo(i,0)-DAME,i,0);
-                        ds.setDame(DAME,gs.rEnXY(i),2);
+                        gs.setEnInfo(gs.rEnInfo(i,0)-dame,i,0);
+                        ds.setDame(dame,gs.rEnXY(i),2);
                     }
                 }
             }
@@ -73,20 +74,21 @@ public class HELL : MonoBehaviour
                 {
                     if(gs.rEnInfo(i,0)>0)
                     {
+                        int dame=DAME;
                         if(gs.rEnInfo(i,2)==5)
                         {
                             if(gs.rSearch(9)==1)
                             {
-                                DAME=DAME*20/10;
+                                dame=DAME*20/10;
                             }
                             else
                             {
-                                DAME=DAME*15/10;
+                                dame=DAME*15/10;
                             }
                         }
 
-                        gs.setEnInfo(gs.rEnInfo(i,0)-DAME,i,0);
-                        ds.setDame(DAME,gs.rEnXY(i),1);
+                        gs.setEnInfo(gs.rEnInfo(i,0)-dame,i,0);
+                        ds.setDame(dame,gs.rEnXY(i),1);
                     }
                 }
             }

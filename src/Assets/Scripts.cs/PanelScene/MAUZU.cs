@@ -59,20 +59,21 @@ public class MAUZU : MonoBehaviour
                     {
                         if(Mathf.Abs((gs.rEnXY(i)-enemyPos).magnitude)<Hani)
                         {
+                            int dame=DAME;
                             if(gs.rEnInfo(i,2)==2)
                             {
                                 if(gs.rSearch(6)==1)
                                 {
-                                    DAME=DAME*20/10;
+                                    dame=DAME*20/10;
                                 }
                                 else
                                 {
-                                    DAME=DAME*15/10;
+                                    dame=DAME*15/10;
                                 }
                             }
 
-                            gs.setEnInfo(gs.rEnInfo(i,0)-DAME,i,0);
-                            ds.setDame(DAME,gs.rEnXY(i),0);
+                            gs.setEnInfo(gs.rEnInfo(i,0)-dame,i,0);
+                            ds.setDame(dame,gs.rEnXY(i),0);
                         }
                     }
                 }
@@ -98,13 +99,14 @@ public class MAUZU : MonoBehaviour
                     {
                         if(Mathf.Abs((gs.rEnXY(i)-enemyPos).magnitude)<HOWi)
                         {
+                            int dame=DAME;
                             if(gs.rEnInfo(i,2)==3)
                             {
-                                DAME=DAME*15/10;
+                                dame=DAME*15/10;
                             }
 
-                            gs.setEnInfo(gs.rEnInfo(i,0)-DAME,i,0);
-                            ds.setDame(DAME,gs.rEnXY(i),2);
+                            gs.setEnInfo(gs.rEnInfo(i,0)-dame,i,0);
+                            ds.setDame(dame,gs.rEnXY(i),2);
                         }
                     }
                 }
