@@ -97,7 +97,7 @@ public static class Example
     {
         for (int i = 1; i <= count; i++)
         {
-            if (i >= w.Length || !float.TryParse(w[i], NumberStyles.Float, CultureInfo.InvariantCulture, out float n)) return false;
+            if (i >= w.Length || !float.TryParse(w[i], NumberStyles.Float, CultureInfo.InvariantCulture, out _)) return false;
         }
         return true;
     }
