@@ -5,16 +5,16 @@ public class DameSystem : MonoBehaviour
     public GameObject P;
     GameObject[] DS;
     DameN[] DN;
-    int NNN = 30;
+    int MAXDS = 30;
     int memo;
 
     // Use this for initialization
     void Start()
     {
-        DS = new GameObject[NNN];
-        DN = new DameN[NNN];
+        DS = new GameObject[MAXDS];
+        DN = new DameN[MAXDS];
 
-        for (int i = 0; i < NNN; i++)
+        for (int i = 0; i < MAXDS; i++)
         {
             DS[i] = Instantiate(P);
             DN[i] = DS[i].GetComponent<DameN>();
@@ -26,7 +26,7 @@ public class DameSystem : MonoBehaviour
     {
         DN[memo].setDame(D, XY, 0);
         memo++;
-        if (memo >= NNN)
+        if (memo >= MAXDS)
         {
             memo = 0;
         }
@@ -36,7 +36,7 @@ public class DameSystem : MonoBehaviour
     {
         DN[memo].setDame(D, XY, c);
         memo++;
-        if (memo >= NNN)
+        if (memo >= MAXDS)
         {
             memo = 0;
         }

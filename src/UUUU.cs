@@ -9,19 +9,19 @@ public class UUUU : MonoBehaviour
     void Start()
     {
         gs = GameObject.Find("GameSystem").GetComponent<GameSystem>();
-        float TescX = -195.5f;
+        float sx = -195.5f;
         if(GO >= 7)
         {
-            TescX = -195.5f+33;
+            sx = -195.5f+33;
         }
-        float TescY = 99;
+        float sy = 99;
         if(GO <= 6){
-            TescY = TescY-GO*33;
+            sy = sy-GO*33;
         }else{
-            TescY = TescY-(GO-7)*33;
+            sy = sy-(GO-7)*33;
         }
-        mX = TescX;
-        mY = TescY;
+        mX = sx;
+        mY = sy;
     }
     public void setN(int a){
         GO = a;

@@ -39,11 +39,11 @@ public class MANOKEKKAI : MonoBehaviour
                 transform.localScale = new Vector3(1.0f+waittime,1.0f+waittime,1);
                 if(waittime >= 1.0f){
                     mode = 1;
-                    int NNNN = 54;
+                    int Hani = 54;
                     Vector2 mPos = new Vector2(transform.position.x,transform.position.y-26);
                     for(int i=0; i<99; i++){
                         if(gs.rEnInfo(i,0) > 0){
-                            if(Mathf.Abs((gs.rEnXY(i)-mPos).magnitude) < NNNN){
+                            if(Mathf.Abs((gs.rEnXY(i)-mPos).magnitude) < Hani){
                                 int dame = DAME;
                                 if(gs.rEnInfo(i,2) == 2)
                                 {

@@ -35,11 +35,11 @@ public class METEO : MonoBehaviour
                 if(waittime >= 0.2f){
                     waittime = 0;
                     mode = 2;
-                    int NNNN = 32;
+                    int Hani = 32;
                     Vector2 mPos = transform.position;
                     for(int i=0; i<99; i++){
                         if(gs.rEnInfo(i,0) > 0){
-                            if(Mathf.Abs((gs.rEnXY(i)-mPos).magnitude) < NNNN){
+                            if(Mathf.Abs((gs.rEnXY(i)-mPos).magnitude) < Hani){
                                 gs.setEnInfo(gs.rEnInfo(i,0) - DAME,i,0);
                                 ds.setDame(DAME,gs.rEnXY(i),4);
                             }

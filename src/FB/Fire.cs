@@ -22,13 +22,13 @@ public class Fire : MonoBehaviour
         {
             DAME = gs.rMaInfo(myN, 3) * 5 + 19; //ダメージ
         }
-        float SA = 120;
+        float minY = 120;
 
         for (int i = 0; i < 99; i++)
         {
-            if (gs.rEnInfo(i, 0) > 0 && gs.rEnXY(i).y < SA)
+            if (gs.rEnInfo(i, 0) > 0 && gs.rEnXY(i).y < minY)
             {
-                SA = gs.rEnXY(i).y;
+                minY = gs.rEnXY(i).y;
                 TAGE = i;
             }
         }

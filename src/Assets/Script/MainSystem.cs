@@ -161,148 +161,124 @@ public class MainSystem : MonoBehaviour
                 if (waittime >= GoTime) {
                     waittime = 0;
                     if (En[GoN, gs.rWAVE ()] == 1) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[0]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 0);
                     } else if (En[GoN, gs.rWAVE ()] == 2) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[1]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 1);
                     } else if (En[GoN, gs.rWAVE ()] == 3) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[2]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 2);
                     } else if (En[GoN, gs.rWAVE ()] == 4) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[3]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 3);
                     } else if (En[GoN, gs.rWAVE ()] == 5) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[4]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 4);
                     } else if (En[GoN, gs.rWAVE ()] == 6) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[5]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 5);
                     } else if (En[GoN, gs.rWAVE ()] == 7) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[6]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 6);
                     } else if (En[GoN, gs.rWAVE ()] == 8) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[7]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 7);
                     } else if (En[GoN, gs.rWAVE ()] == 9) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[0]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 8);
                     } else if (En[GoN, gs.rWAVE ()] == 10) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[1]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 9);
                     } else if (En[GoN, gs.rWAVE ()] == 11) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[2]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 10);
                     } else if (En[GoN, gs.rWAVE ()] == 12) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[3]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 11);
                     } else if (En[GoN, gs.rWAVE ()] == 13) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[4]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 12);
                     } else if (En[GoN, gs.rWAVE ()] == 14) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[5]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 13);
                     } else if (En[GoN, gs.rWAVE ()] == 15) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[6]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 14);
                     } else if (En[GoN, gs.rWAVE ()] == 16) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[7]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 15);
                     } else if (En[GoN, gs.rWAVE ()] == 17) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[0]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 16);
                     } else if (En[GoN, gs.rWAVE ()] == 18) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[1]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 17);
                     } else if (En[GoN, gs.rWAVE ()] == 19) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[2]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 18);
                     } else if (En[GoN, gs.rWAVE ()] == 20) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[3]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 19);
                     } else if (En[GoN, gs.rWAVE ()] == 21) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[4]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 20);
                     } else if (En[GoN, gs.rWAVE ()] == 22) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[5]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 21);
                     } else if (En[GoN, gs.rWAVE ()] == 23) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[6]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 22);
                     } else if (En[GoN, gs.rWAVE ()] == 24) {
-                        int y = 0;
-                        y = Random.Range(-120, -21);
+                        int x = Random.Range(-120, -21);
                         GameObject EN = Instantiate(EnUnit[7]);
-                        EN.transform.position = new Vector3(y, 113, 413);
+                        EN.transform.position = new Vector3(x, 113, 413);
                         EN.GetComponent<EnA>().setN(GoN, 23);
                     }
                     GoN++;

@@ -4,7 +4,7 @@ public class APD : MonoBehaviour
 {
 
 	GameSystem gs;//GameSystemオブジェクトの格納場所
-	TEXTS Text;
+	TEXTS texts;
 	public Sprite[] st;
 
 	SpriteRenderer[] SR = new SpriteRenderer[3];
@@ -19,7 +19,7 @@ public class APD : MonoBehaviour
 	{
 		//データベースからのGameSystemオブジェクトの割り当て
 		gs = GameObject.Find("GameSystem").GetComponent<GameSystem>();
-		Text = transform.Find("TEXTS").gameObject.GetComponent<TEXTS>();
+		texts = transform.Find("TEXTS").gameObject.GetComponent<TEXTS>();
 
 		gs.playSE(10);
 
@@ -69,7 +69,7 @@ public class APD : MonoBehaviour
 			if (OPT[i, 0] == 0)
 			{
 				SR[i].sprite = st[OPT[i, 1] + 3];
-				Text.setText(i, OPT[i, 1]);
+				texts.setText(i, OPT[i, 1]);
 			}
 			else if (OPT[i, 0] == 1)
 			{
@@ -79,7 +79,7 @@ public class APD : MonoBehaviour
 					//艦
 					SR[i].sprite = st[gs.rMaInfo(0,0)];
 					//1? = mana
-					Text.setText(i, 5, gs.rMaInfo(OPT[i, 1], 3), OPT[i, 1]);
+					texts.setText(i, 5, gs.rMaInfo(OPT[i, 1], 3), OPT[i, 1]);
 				}
 				else
 				{
@@ -90,7 +90,7 @@ public class APD : MonoBehaviour
                         {
 							SR[i].sprite = st[a + 1];
 							//5～23 = LVup
-							Text.setText(i, a + 4, gs.rMaInfo(OPT[i, 1], 3), OPT[i, 1]);
+							texts.setText(i, a + 4, gs.rMaInfo(OPT[i, 1], 3), OPT[i, 1]);
 							break;
 						}
 					}
@@ -119,7 +119,7 @@ public class APD : MonoBehaviour
 						OPT[i, 3] = 6;
 						SR[i].sprite = st[7];
 						//20 = 夕立
-						Text.setText(i, 20, 0, OPT[i, 1], OPT[i, 2]);
+						texts.setText(i, 20, 0, OPT[i, 1], OPT[i, 2]);
 					}
 					//2伊
 					else if (R == 3)
@@ -127,7 +127,7 @@ public class APD : MonoBehaviour
 						OPT[i, 3] = 10;
 						SR[i].sprite = st[11];
 						//21 = シフエン
-						Text.setText(i, 21, 0, OPT[i, 1], OPT[i, 2]);
+						texts.setText(i, 21, 0, OPT[i, 1], OPT[i, 2]);
 					}
 					//2筑
 					else if (R == 4)
@@ -135,7 +135,7 @@ public class APD : MonoBehaviour
 						OPT[i, 3] = 11;
 						SR[i].sprite = st[12];
 						//22 = クロダケ
-						Text.setText(i, 22, 0, OPT[i, 1], OPT[i, 2]);
+						texts.setText(i, 22, 0, OPT[i, 1], OPT[i, 2]);
 					}
 					//2鳥
 					else if (R == 5)
@@ -143,7 +143,7 @@ public class APD : MonoBehaviour
 						OPT[i, 3] = 12;
 						SR[i].sprite = st[13];
 						//23 = ノロトリ
-						Text.setText(i, 23, 0, OPT[i, 1], OPT[i, 2]);
+						texts.setText(i, 23, 0, OPT[i, 1], OPT[i, 2]);
 					}
 				}
 				else if (L == 3)
@@ -154,7 +154,7 @@ public class APD : MonoBehaviour
 						OPT[i, 3] = 7;
 						SR[i].sprite = st[8];
 						//24 = ヤンデル
-						Text.setText(i, 24, 0, OPT[i, 1], OPT[i, 2]);
+						texts.setText(i, 24, 0, OPT[i, 1], OPT[i, 2]);
 					}
 					//3筑
 					else if (R == 4)
@@ -162,7 +162,7 @@ public class APD : MonoBehaviour
 						OPT[i, 3] = 13;
 						SR[i].sprite = st[14];
 						//25 = トガワ
-						Text.setText(i, 25, 0, OPT[i, 1], OPT[i, 2]);
+						texts.setText(i, 25, 0, OPT[i, 1], OPT[i, 2]);
 					}
 					//3鳥
 					else if (R == 5)
@@ -170,7 +170,7 @@ public class APD : MonoBehaviour
 						OPT[i, 3] = 14;
 						SR[i].sprite = st[15];
 						//26 = カツモト
-						Text.setText(i, 26, 0, OPT[i, 1], OPT[i, 2]);
+						texts.setText(i, 26, 0, OPT[i, 1], OPT[i, 2]);
 					}
 				}
 				else if (L == 4)
@@ -181,7 +181,7 @@ public class APD : MonoBehaviour
 						OPT[i, 3] = 8;
 						SR[i].sprite = st[9];
 						//27 = キョネン
-						Text.setText(i, 27, 0, OPT[i, 1], OPT[i, 2]);
+						texts.setText(i, 27, 0, OPT[i, 1], OPT[i, 2]);
 					}
 					//4鳥
 					else if (R == 5)
@@ -189,7 +189,7 @@ public class APD : MonoBehaviour
 						OPT[i, 3] = 15;
 						SR[i].sprite = st[16];
 						//28 = ハルセ
-						Text.setText(i, 28, 0, OPT[i, 1], OPT[i, 2]);
+						texts.setText(i, 28, 0, OPT[i, 1], OPT[i, 2]);
 					}
 				}
 				else if (L == 5)
@@ -200,7 +200,7 @@ public class APD : MonoBehaviour
 						OPT[i, 3] = 9;
 						SR[i].sprite = st[10];
 						//29 = ハルカー
-						Text.setText(i, 29, 0, OPT[i, 1], OPT[i, 2]);
+						texts.setText(i, 29, 0, OPT[i, 1], OPT[i, 2]);
 					}
 				}
 			}
@@ -208,7 +208,7 @@ public class APD : MonoBehaviour
 			{
 				SR[i].sprite = st[OPT[i, 1] + 17];
 				//30 = mutilv
-				Text.setText(i, OPT[i, 1] + 30);
+				texts.setText(i, OPT[i, 1] + 30);
 			}
 		}
 

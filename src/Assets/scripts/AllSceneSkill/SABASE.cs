@@ -4,15 +4,15 @@ using UnityEngine.SceneManagement;
 public class SABASE : MonoBehaviour
 {
     GameSystem gs;
-    CanvasGroup mySR;
+    CanvasGroup myCG;
     float waittime;
     int mode;
     // Start is called before the first frame update
     void Start()
     {
         gs = GameObject.Find("GameSystem").GetComponent<GameSystem>();
-        mySR = this.GetComponent<CanvasGroup>();
-        mySR.alpha = 0;
+        myCG = this.GetComponent<CanvasGroup>();
+        myCG.alpha = 0;
     }
 
     // Update is called once per frame
@@ -24,7 +24,7 @@ public class SABASE : MonoBehaviour
             {
                 waittime+=Time.deltaTime*2;
                 if(waittime>1){waittime=1;}
-                mySR.alpha=waittime;
+                myCG.alpha=waittime;
                 this.transform.Translate(0,waittime/30,0);
                 if(waittime>=1)
                 {
@@ -45,7 +45,7 @@ public class SABASE : MonoBehaviour
             {
                 waittime+=Time.deltaTime*2;
                 if(waittime>1){waittime=1;}
-                mySR.alpha=1-waittime;
+                myCG.alpha=1-waittime;
                 this.transform.Translate(0,waittime/30,0);
                 if (waittime >= 1) 
                 { 

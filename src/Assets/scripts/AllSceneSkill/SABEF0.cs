@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 public class SABEF0 : MonoBehaviour
 {
     GameSystem gs;
-    CanvasGroup mySR;
+    CanvasGroup myCG;
     float waittime;
     int memo;
 
@@ -12,7 +12,7 @@ public class SABEF0 : MonoBehaviour
     void Start()
     {
         gs = GameObject.Find("GameSystem").GetComponent<GameSystem>();
-        mySR = this.GetComponent<CanvasGroup>();
+        myCG = this.GetComponent<CanvasGroup>();
         if(Random.Range(0,2)==0)
         {
             this.transform.position=new Vector3(140,Random.Range(0,41),0);
