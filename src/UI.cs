@@ -143,8 +143,7 @@ public class UI : MonoBehaviour
             {
                 mode = 1;
                 gs.setWAIT(1);
-                GameObject s = Instantiate(apd);
-                s.transform.position = new Vector3(-320, 0, 0);
+                Instantiate(apd).transform.position = new Vector3(-320, 0, 0);
             }
         }
         else if (mode == 1)

@@ -33,7 +33,7 @@ public class MBS : MonoBehaviour
         {
             set = Instantiate(ME);
             set.transform.position = new Vector3(transform.position.x + 50, transform.position.y - 30, 0);
-            if (myN == 6 || myN == 13) { set.transform.position = new Vector3(transform.position.x + 50, transform.position.y+0, 0); }
+            if (myN == 6 || myN == 13) { set.transform.position = new Vector3(transform.position.x + 50, transform.position.y, 0); }
             set.GetComponent<BMEMO>().setN(myN);
             memo = 1;
         }

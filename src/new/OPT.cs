@@ -38,8 +38,7 @@ public class OPT : MonoBehaviour
 
     private void OnMouseDown()
     {
-        GameObject temp = Instantiate(EF);
-        temp.transform.position = new Vector3(0, transform.position.y, 0);
+        Instantiate(EF).transform.position = new Vector3(0, transform.position.y, 0);
         apd.ONB(myN);
     }
 }

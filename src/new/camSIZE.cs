@@ -20,7 +20,7 @@ public class camSIZE : MonoBehaviour
         //ゲーム内の画面比を算出（高さ÷幅）
         gameAspect = gameHeight / gameWidth;
         //スマホの画面比を算出（高さ÷幅）
-        screenAspect = (float)Screen.height / (float)Screen.width;
+        screenAspect = (float)Screen.height / Screen.width;
         //最初にスクリーンを作る
         setScreen();
     }
@@ -54,7 +54,7 @@ public class camSIZE : MonoBehaviour
     private void Update()
     {
         //スマホの画面比を算出し直す
-        screenAspect = (float)Screen.height / (float)Screen.width;
+        screenAspect = (float)Screen.height / Screen.width;
         //今回と保存した画面サイズが変更してるか
         if (memo != screenAspect)
         {

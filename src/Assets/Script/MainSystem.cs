@@ -299,8 +299,7 @@ public class MainSystem : MonoBehaviour
                         mode = 0;
                         GoN = 0;
                         gs.setWAVE (gs.rWAVE () + 1);
-                        GameObject Cs = Instantiate(EF);
-                        Cs.GetComponent<WAVET>().setN(gs.rWAVE ());
+                        Instantiate(EF).GetComponent<WAVET>().setN(gs.rWAVE ());
                     }
                 }
 

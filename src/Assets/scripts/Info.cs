@@ -164,7 +164,7 @@ public class Info : MonoBehaviour
 						waittime = 0;
 						if (gs.rMana() >= 1)
 						{
-							Vector2 t = new Vector2((float)Random.Range(80, 171), (float)Random.Range(-70, 51));
+							Vector2 t = new Vector2(Random.Range(80, 171), Random.Range(-70, 51));
 							INFO(t);
 						}
 					}
@@ -178,16 +178,14 @@ public class Info : MonoBehaviour
 	{
 		int X = Random.Range(-40, 41);
 		int Y = Random.Range(-40, 41);
-		GameObject ITEMa = Instantiate(EF);
-		ITEMa.transform.position = new Vector3(120 + X, Y, 0);
+		Instantiate(EF).transform.position = new Vector3(120 + X, Y, 0);
 	}
 
 	private void GEF()
 	{
 		int X = Random.Range(-40, 41);
 		int Y = Random.Range(-40, 41);
-		GameObject ITEMa = Instantiate(EFm);
-		ITEMa.transform.position = new Vector3(123 + X, Y, 0);
+		Instantiate(EFm).transform.position = new Vector3(123 + X, Y, 0);
 	}
 
 	private void setEND()
