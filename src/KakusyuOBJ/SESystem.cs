@@ -26,7 +26,7 @@ public class SESystem : MonoBehaviour
         if(FEnd == 1)
         {
             waittimeF += Time.unscaledDeltaTime;
-            float Ans = gs.rBGMv() - ((waittimeF * gs.rBGMv()) * 1f);
+            float Ans = gs.rBGMv() - waittimeF * gs.rBGMv();
             if(Ans < 0f)
             {
                 Ans = 0f;
